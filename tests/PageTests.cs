@@ -1,0 +1,60 @@
+using System.Linq;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Bunit;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Mvc.Testing;
+using SPRing.Pages;
+using Xunit;
+
+namespace SPRing.Tests
+{
+    public class PageTests : BunitContext
+    {
+        /// <summary>
+        /// Types the value, presses Decode and returns the result's lines.
+        /// </summary>
+        private static string[] Decode(IRenderedComponent<Microsoft.AspNetCore.Components.IComponent> page, string value)
+        {
+            page.Find("input").Change(value);
+            page.Find("button").Click();
+            return page.Find("pre[style]").TextContent.Split('\n', System.StringSplitOptions.RemoveEmptyEntries);
+        }
+
+        [Fact]
+        public async Task SiteServesLandingPageWithMenuAndBlazorScript()
+        {
+            using var factory = new WebApplicationFactory<Program>()
+                .WithWebHostBuilder(host => host.UseEnvironment("Production"));
+            using var client = factory.CreateClient();
+
+            string home = await client.GetStringAsync("/");
+            Assert.Contains("Choose the type of mask to decode from the above menu", home);
+            Assert.Contains("href=\"eventtype\"", home);
+            Assert.Contains("href=\"permissions\"", home);
+
+            string script = await client.GetStringAsync("/_framework/blazor.web.js");
+            Assert.NotEmpty(script);
+        }
+
+        [Fact]
+        public void EventTypeDecodesDecimalAndHexAndRejectsEmptyInput()
+        {
+            var page = Render<EventType>();
+
+            Assert.Equal(new[] { "ListItemAdded", "GenericAddEvent" }, Decode(page, "4097"));
+            Assert.Equal(new[] { "GenericAddEvent" }, Decode(page, "0x 1000"));
+            Assert.Equal(new[] { "Invalid Value" }, Decode(page, ""));
+            Assert.Equal(new[] { "Invalid Value" }, Decode(page, new string('1', 51)));
+        }
+
+        [Fact]
+        public void PermissionsDecodesHexAndDecimal()
+        {
+            var page = Render<Permissions>();
+
+            Assert.Equal(new[] { "EmptyMask", "AddAndCustomizePages" }, Decode(page, "0x00040000"));
+            Assert.Equal(new[] { "EmptyMask", "ViewListItems", "AddListItems" }, Decode(page, "3"));
+        }
+    }
+}
