@@ -1,7 +1,8 @@
-using System.Linq;
+using System;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Bunit;
+using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
 using SPRing.Pages;
@@ -14,11 +15,11 @@ namespace SPRing.Tests
         /// <summary>
         /// Types the value, presses Decode and returns the result's lines.
         /// </summary>
-        private static string[] Decode(IRenderedComponent<Microsoft.AspNetCore.Components.IComponent> page, string value)
+        private static string[] Decode(IRenderedComponent<IComponent> page, string value)
         {
             page.Find("input").Change(value);
             page.Find("button").Click();
-            return page.Find("pre[style]").TextContent.Split('\n', System.StringSplitOptions.RemoveEmptyEntries);
+            return page.Find("pre[style]").TextContent.Split('\n', StringSplitOptions.RemoveEmptyEntries);
         }
 
         [Fact]
