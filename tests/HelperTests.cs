@@ -51,7 +51,7 @@ namespace SPRing.Tests
         {
             string nl = Environment.NewLine;
 
-            Assert.Equal("Mask: EmptyMask" + nl + "Mask: AddAndCustomizePages" + nl, ACL.PermissionMask("0x00040000"));
+            Assert.Equal("Mask: AddAndCustomizePages" + nl, ACL.PermissionMask("0x00040000"));
         }
 
         [Fact]

@@ -39,7 +39,7 @@ namespace SPRing.Tests
         }
 
         [Fact]
-        public void EventTypeDecodesDecimalAndHexAndRejectsEmptyInput()
+        public void EventTypeDecodesDecimalAndHexAndRejectsBadInput()
         {
             var page = Render<EventType>();
 
@@ -47,15 +47,21 @@ namespace SPRing.Tests
             Assert.Equal(new[] { "GenericAddEvent" }, Decode(page, "0x 1000"));
             Assert.Equal(new[] { "Invalid Value" }, Decode(page, ""));
             Assert.Equal(new[] { "Invalid Value" }, Decode(page, new string('1', 51)));
+            Assert.Equal(new[] { "Invalid Value" }, Decode(page, "0X10"));
+            Assert.Equal(new[] { "Invalid Value" }, Decode(page, "0x"));
         }
 
         [Fact]
-        public void PermissionsDecodesHexAndDecimal()
+        public void PermissionsDecodesHexAndDecimalAndRejectsBadInput()
         {
             var page = Render<Permissions>();
 
-            Assert.Equal(new[] { "EmptyMask", "AddAndCustomizePages" }, Decode(page, "0x00040000"));
-            Assert.Equal(new[] { "EmptyMask", "ViewListItems", "AddListItems" }, Decode(page, "3"));
+            page.Find("button").Click();
+            Assert.Equal("Invalid Value", page.Find("pre[style]").TextContent);
+            Assert.Equal(new[] { "AddAndCustomizePages" }, Decode(page, "0x00040000"));
+            Assert.Equal(new[] { "ViewListItems", "AddListItems" }, Decode(page, "3"));
+            Assert.Equal(new[] { "Invalid Value" }, Decode(page, "-5"));
+            Assert.Equal(new[] { "Invalid Value" }, Decode(page, "0xZZ"));
         }
     }
 }

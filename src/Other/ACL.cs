@@ -97,7 +97,7 @@ namespace SPRing.Other
 
             List<PermissionMasks> selectedValues = Enum.GetValues(typeof(PermissionMasks))
                 .Cast<PermissionMasks>()
-                .Where(value => pMask.HasFlag(value)).ToList();
+                .Where(value => pMask.HasFlag(value) && (value != 0 || pMask == 0)).ToList();
 
             foreach (var item in selectedValues)
             {

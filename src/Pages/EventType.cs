@@ -133,7 +133,13 @@ namespace SPRing.Pages
             if (!hValue.StartsWith("0x"))
             {
                 // Decimal path. The cast accepts any ulong, even one that matches no named member.
-                mask = (SharePointEnumerations.EventType)Convert.ToUInt64(hValue);
+                if (!UInt64.TryParse(hValue, out ulong number))
+                {
+                    this.hResult = "Invalid Value";
+                    return;
+                }
+
+                mask = (SharePointEnumerations.EventType)number;
 
                 // HasFlag is true when all of a member's bits are set. Composite members such as
                 // GenericAll are therefore listed only when every bit they cover is present.
@@ -146,7 +152,11 @@ namespace SPRing.Pages
             {
                 // The text after "0x" is parsed as hex. For example, "0x1000" gives 4096, which is
                 // GenericAddEvent.
-                ulong value = UInt64.Parse(hValue.Substring(2), System.Globalization.NumberStyles.HexNumber);
+                if (!UInt64.TryParse(hValue.Substring(2), System.Globalization.NumberStyles.HexNumber, null, out ulong value))
+                {
+                    this.hResult = "Invalid Value";
+                    return;
+                }
 
                 mask = (SharePointEnumerations.EventType)value;
 

@@ -104,36 +104,46 @@ namespace SPRing.Pages
         /// </summary>
         void ProcessMask()
         {
-            hValue = hValue.Trim();
+            // A never-touched input is null, so it is coalesced to empty before trimming.
+            hValue = (hValue ?? string.Empty).Trim();
             // Strips all whitespace, including whitespace between digits.
             hValue = Regex.Replace(hValue, @"\s+", "");
 
             SharePointEnumerations.PermissionMasks mask;
 
-            // Because EmptyMask is 0 and HasFlag(0) is always true, EmptyMask appears in every
-            // result.
+            // HasFlag(0) is always true, so EmptyMask is listed only when the mask is 0.
             List<SharePointEnumerations.PermissionMasks> selectedValues = new List<SharePointEnumerations.PermissionMasks>();
 
             if (!hValue.StartsWith("0x"))
             {
                 // Decimal path. FullMask is listed only if all of the low 63 bits are set.
-                mask = (SharePointEnumerations.PermissionMasks)Convert.ToUInt64(hValue);
+                if (!UInt64.TryParse(hValue, out ulong number))
+                {
+                    this.hResult = "Invalid Value";
+                    return;
+                }
+
+                mask = (SharePointEnumerations.PermissionMasks)number;
 
                 selectedValues = Enum.GetValues(typeof(SharePointEnumerations.PermissionMasks))
                     .Cast<SharePointEnumerations.PermissionMasks>()
-                    .Where(value => mask.HasFlag(value)).ToList();
+                    .Where(value => mask.HasFlag(value) && (value != 0 || mask == 0)).ToList();
             }
 
             else
             {
                 // For example, "0x00040000" gives 262144, which is AddAndCustomizePages.
-                ulong value = UInt64.Parse(hValue.Substring(2), System.Globalization.NumberStyles.HexNumber);
+                if (!UInt64.TryParse(hValue.Substring(2), System.Globalization.NumberStyles.HexNumber, null, out ulong value))
+                {
+                    this.hResult = "Invalid Value";
+                    return;
+                }
 
                 mask = (SharePointEnumerations.PermissionMasks)value;
 
                 selectedValues = Enum.GetValues(typeof(SharePointEnumerations.PermissionMasks))
                     .Cast<SharePointEnumerations.PermissionMasks>()
-                    .Where(value => mask.HasFlag(value)).ToList();
+                    .Where(value => mask.HasFlag(value) && (value != 0 || mask == 0)).ToList();
             }
 
             foreach(var item in selectedValues)

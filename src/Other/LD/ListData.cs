@@ -34,7 +34,7 @@ namespace SPRing.Other.LD
                     decomp.ReadByte();
                 }
 
-                var decompressed = new DeflateStream(decomp, CompressionMode.Decompress);
+                using var decompressed = new DeflateStream(decomp, CompressionMode.Decompress);
 
                 using (var ms = new MemoryStream())
                 {
