@@ -204,7 +204,7 @@ namespace SPRing.Other.Flags
             EditListItems = 4,
             EditMyUserInfo = 1099511627776,
             /// <summary>
-            /// Zero always satisfies HasFlag, so decoders list this member for every input.
+            /// Zero always satisfies HasFlag, so decoders list this member only for a zero mask.
             /// </summary>
             EmptyMask = 0,
             /// <summary>
