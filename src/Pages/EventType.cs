@@ -126,7 +126,7 @@ namespace SPRing.Pages
             {
                 sb.AppendFormat("{0}", "Invalid Value");
                 this.hResult = sb.ToString();
-                sb = sb.Clear();
+                sb.Clear();
                 return;
             }
 
@@ -172,7 +172,7 @@ namespace SPRing.Pages
             }
 
             this.hResult = sb.ToString();
-            sb = sb.Clear();
+            sb.Clear();
         }
     }
 }

@@ -153,7 +153,7 @@ namespace SPRing.Pages
             }
 
             this.hResult = sb.ToString();
-            sb = sb.Clear();
+            sb.Clear();
         }
     }
 }

@@ -30,7 +30,7 @@ namespace SPRing.Other.Hex
             {
                 if (!hValue.StartsWith("0x"))
                 {
-                    return hValue = "0x" + hValue;
+                    return "0x" + hValue;
                 }
             }
             return hValue;
