@@ -90,7 +90,7 @@ namespace SPRing.Tests
         public void NumberRules(string input, bool decimalDigits, bool hasHexPrefix)
         {
             Assert.Equal(decimalDigits, Detect.ParseRegex(input));
-            Assert.Equal(hasHexPrefix, Detect.Number(input));
+            Assert.Equal(hasHexPrefix, Detect.HexNumber(input));
         }
     }
 }

@@ -24,17 +24,17 @@ namespace SPRing.Other.LD
                 fields = fields.Substring(1);
             }
 
-            var fieldB = StringToByteArray(fields);
+            var fieldBytes = StringToByteArray(fields);
 
-            using (var decomp = new MemoryStream(fieldB))
+            using (var compressed = new MemoryStream(fieldBytes))
             {
                 // Runs 14 times, for i from 0 to 13. The compressed data starts at byte 14.
                 for (int i = 0; i <= 13; ++i)
                 {
-                    decomp.ReadByte();
+                    compressed.ReadByte();
                 }
 
-                using var decompressed = new DeflateStream(decomp, CompressionMode.Decompress);
+                using var decompressed = new DeflateStream(compressed, CompressionMode.Decompress);
 
                 using (var ms = new MemoryStream())
                 {

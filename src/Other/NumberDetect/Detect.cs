@@ -19,7 +19,7 @@ namespace SPRing.Other.NumberDetect
             return false;
         }
 
-        internal static bool Number(string value)
+        internal static bool HexNumber(string value)
         {
             // True if "0x" appears anywhere, not only at the start.
             if (value.Contains("0x"))
